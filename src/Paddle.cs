@@ -5,7 +5,7 @@ using UnityEngine;
 public class Paddle : MonoBehaviour {
 	public int paddleSpeed;
 	Rigidbody rb;
-    float xPositon;
+    float xPosition;
 
     void Start(){
 		rb = GetComponent<Rigidbody>();
@@ -24,15 +24,15 @@ public class Paddle : MonoBehaviour {
 		//Multiply our movement by the speed variable:
 		rb.AddForce( movement*paddleSpeed);
         
-        // Only xPositon is reset within ±3.5; the paddle's own position is never read or limited
+        // Only xPosition is reset within ±3.5; the paddle's own position is never read or limited
         // here.
-        if(xPositon >= 3.5)
+        if(xPosition >= 3.5)
         {
-            xPositon = 0;
+            xPosition = 0;
         }
-        else if (xPositon <= -3.5)
+        else if (xPosition <= -3.5)
         {
-            xPositon = 0;
+            xPosition = 0;
         }
 	}
 }
